@@ -1,0 +1,8 @@
+ using GooglePlayGames.BasicApi.Multiplayer;
+namespace GooglePlayGames.BasicApi {
+ /// <summary>
+ /// The handler gets the invitation and whether to accept it automatically.
+ /// </summary>
+ public delegate void InvitationReceivedDelegate(Invitation invitation, bool
+    shouldAutoAccept);
+}

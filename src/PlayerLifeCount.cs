@@ -1,0 +1,48 @@
+using UnityEngine;
+
+public class PlayerLifeCount : MonoBehaviour {
+
+	public static PlayerLifeCount instance;
+	readonly EncryptInt startCount = (EncryptInt)6;
+
+	public EncryptInt lifeCount { get; private set; }
+
+	void Awake()
+	{
+		if (!instance)
+		{
+			instance = this;
+		}
+		else
+		{
+			Destroy(this);
+		}
+	}
+
+	private void OnEnable()
+	{
+		Load();
+	}
+
+	private void OnDisable()
+	{
+		Save();
+	}
+
+	public void SetLifeCount(int value)
+	{
+		EventManager.OnChangeLife(value);
+		lifeCount += value;
+		Save();
+	}
+
+	void Load()
+	{
+		lifeCount = (EncryptInt)ExDataManager.LoadInt("LifeCount", (int)startCount);
+	}
+
+	void Save()
+	{
+		ExDataManager.SaveInt("LifeCount", (int)lifeCount);
+	}
+}
