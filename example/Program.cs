@@ -96,7 +96,8 @@ static class Program
         Say("score", "timer " + level.timer.text + ", score " + level.score.text);
         level.exit.SendMessage("OnTriggerEnter2D", level.player);
         Engine.Run(4f);
-        Say("finish", Shown(level.winDialog, p.gameObject) + ": " + string.Join(" ", level.win.Select(t => t.text)));
+        Say("finish", Shown(level.winDialog, p.gameObject) + ": score " + level.win[0].text + ", time " + level.win[1].text
+            + ", stars " + level.winDialog.GetComponentsInChildren<Animator>().Count(a => a.lastTrigger == "Start"));
     }
 
     static void PlayMiniGame(MiniGame game)

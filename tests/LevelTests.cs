@@ -159,6 +159,10 @@ public class LevelTests : GameTest
         Level level = Play();
         level.stats.SetLvlShield(5);
         Assert.All(level.stats.fireflyShield, f => Assert.True(f.activeSelf));
+        Engine.Run(0.1f);
+        Assert.Equal(11, level.stats.fireflyShield[2].GetComponent<TrailRenderer>().sortingOrder);
+        Assert.Equal(LangDictionary.instance.GetText("TeachShield"), level.cinema.text);
+        Assert.False(level.shieldTrigger);
         for (int i = 0; i < 3; i++)
         {
             level.spearCollider.gameObject.SetActive(true);
