@@ -116,8 +116,6 @@ static class Program
                 chest.Activate();
                 taps++;
             }
-            if (taps > 0 && taps % 40 == 0)
-                Say("mini-game", "timer " + game.timer.text + ", score " + game.score.text);
         }
         Say("mini-game", "time up after " + taps + " taps: " + Shown(game.endDialog) + ", score " + game.score.text + ", lives " + game.lives.text);
     }
