@@ -56,7 +56,7 @@ static class Program
         Say("level", "start checkpoint: " + Shown(p.gameObject, level.shadow) + ", player x " + p.transform.position.x);
 
         p.transform.position = new Vector3(2, 0, 0);
-        level.trigger.gameObject.SendMessage("OnTriggerEnter2D", level.player);
+        Enter(level.trigger, level);
         Say("tutorial", Shown(level.cinema.gameObject) + ": \"" + level.cinema.text + "\"");
         Engine.Run(1f);
         Say("tutorial", "camera x " + p.cam.transform.position.x);
@@ -76,25 +76,25 @@ static class Program
         Engine.Run(1f);
         Say("movement", "run energy " + level.energy.value.ToString("F2") + ", running " + level.run.IsRun + ", velocity x " + p.GetComponent<Rigidbody2D>().velocity.x);
 
-        level.checkpoint.gameObject.SendMessage("OnTriggerEnter2D", level.player);
-        level.button.gameObject.SendMessage("OnTriggerEnter2D", level.player);
+        Enter(level.checkpoint, level);
+        Enter(level.button, level);
         Engine.Run(2.5f);
         Say("traps", "on the button: " + Shown(level.detect));
-        level.button.gameObject.SendMessage("OnTriggerExit2D", level.player);
+        Leave(level.button, level);
         Engine.Run(4f);
         Say("traps", "off the button: " + Shown(level.detect));
-        p.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D(level.spearCollider));
+        Hit(level);
         Say("damage", "hit by the spear: " + Shown(p.gameObject, level.shadow) + ", lives " + level.lives.text);
         Engine.Run(1.5f);
         Say("damage", "back at the checkpoint: " + Shown(p.gameObject) + ", player x " + p.transform.position.x + ", lives " + level.lives.text);
 
-        level.portalIn.SendMessage("OnTriggerEnter2D", level.player);
+        Enter(level.portalIn, level);
         Say("secret room", "in: player x " + p.transform.position.x + ", in the room " + p.InSecretRoom + ", " + Shown(level.portalIn));
-        level.portalOut.SendMessage("OnTriggerEnter2D", level.player);
+        Enter(level.portalOut, level);
         Say("secret room", "out: player x " + p.transform.position.x + ", in the room " + p.InSecretRoom);
 
         Say("score", "timer " + level.timer.text + ", score " + level.score.text);
-        level.exit.SendMessage("OnTriggerEnter2D", level.player);
+        Enter(level.exit, level);
         Engine.Run(4f);
         Say("finish", Shown(level.winDialog, p.gameObject) + ": score " + level.win[0].text + ", time " + level.win[1].text
             + ", stars " + level.winDialog.GetComponentsInChildren<Animator>().Count(a => a.lastTrigger == "Start"));

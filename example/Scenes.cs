@@ -6,6 +6,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
+using Object = UnityEngine.Object;
 
 public static class Scenes
 {
@@ -339,6 +340,27 @@ public static class Scenes
             h.OnPointerDown(data);
         foreach (IDragHandler h in pad.GetComponentsInChildren<IDragHandler>().Where(_ => !down))
             h.OnDrag(data);
+    }
+
+    /// <summary>The physics' part: the player enters or leaves a trigger, or runs into the spear.</summary>
+    public static void Enter(Object trigger, Level level)
+    {
+        Of(trigger).SendMessage("OnTriggerEnter2D", level.player);
+    }
+
+    public static void Leave(Object trigger, Level level)
+    {
+        Of(trigger).SendMessage("OnTriggerExit2D", level.player);
+    }
+
+    static GameObject Of(Object o)
+    {
+        return o as GameObject ?? ((Component)o).gameObject;
+    }
+
+    public static void Hit(Level level)
+    {
+        level.stats.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D(level.spearCollider));
     }
 
     public class MiniGame

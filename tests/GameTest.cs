@@ -37,14 +37,4 @@ public abstract class GameTest
         Engine.Run(1.1f);
         return level;
     }
-
-    protected static void Hit(Level level)
-    {
-        level.stats.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D(level.spearCollider));
-    }
-
-    protected static void Enter(Object trigger, Level level)
-    {
-        (trigger as GameObject ?? ((Component)trigger).gameObject).SendMessage("OnTriggerEnter2D", level.player);
-    }
 }

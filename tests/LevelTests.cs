@@ -77,7 +77,7 @@ public class LevelTests : GameTest
         Enter(level.button, level);
         Assert.False(level.detect.activeSelf);
         Assert.Equal("On", level.button.GetComponent<Animator>().lastTrigger);
-        level.button.gameObject.SendMessage("OnTriggerExit2D", level.player);
+        Leave(level.button, level);
         Engine.Run(1.4f);
         Assert.False(level.detect.activeSelf);
         Engine.Run(0.2f);
@@ -112,13 +112,13 @@ public class LevelTests : GameTest
         Enter(invers, level);
         Assert.True(fire.block.activeSelf);
         Assert.True(fire.effect.isPlaying);
-        invers.gameObject.SendMessage("OnTriggerExit2D", level.player);
+        Leave(invers, level);
         Engine.Run(1.1f);
         Assert.False(fire.block.activeSelf);
         Assert.True(fire.GetComponent<AudioSource>().mute);
 
         Enter(press, level);
-        press.gameObject.SendMessage("OnTriggerExit2D", level.player);
+        Leave(press, level);
         Engine.Run(2f);
         Assert.False(wall);
         Assert.Equal("Press", press.GetComponent<Animator>().lastTrigger);
@@ -127,7 +127,7 @@ public class LevelTests : GameTest
         Assert.True(arrows[1].activeSelf);
         arrows[0].SetActive(false);
         Enter(again, level);
-        again.gameObject.SendMessage("OnTriggerExit2D", level.player);
+        Leave(again, level);
         Engine.Run(0.5f);
         Enter(again, level);
         Engine.Run(2f);
@@ -215,7 +215,7 @@ public class LevelTests : GameTest
         Assert.True(level.portalIn.activeSelf);
 
         Enter(level.checkpoint, level);
-        level.button.gameObject.SendMessage("OnTriggerExit2D", level.player);
+        Leave(level.button, level);
         Engine.Run(2f);
         Enter(level.button, level);
         Hit(level);
