@@ -320,12 +320,8 @@ public static class Scenes
             t.speedToTarget = 20;
             t.textKey = "TeachStart";
         });
-        GameObject shieldTeach = Obj("ShieldTeach", world);
-        Add<ShieldTrigger>(shieldTeach, s =>
-        {
-            s.firstShield = fireflies[0];
-            s.trigger = level.shieldTrigger = Add<TeachTrigger>(shieldTeach, t => { t.nameTeach = "Shield"; t.target = body.transform; t.speedToTarget = 20; t.textKey = "TeachShield"; });
-        });
+        level.shieldTrigger = Add<TeachTrigger>(Obj("ShieldTeach", world), t => { t.nameTeach = "Shield"; t.target = body.transform; t.speedToTarget = 20; t.textKey = "TeachShield"; });
+        Add<ShieldTrigger>(Obj("ShieldWatch", world), s => { s.firstShield = fireflies[0]; s.trigger = level.shieldTrigger; });
         GameObject cinema = Obj("Cinema", ui);
         level.cinema = Label("CinemaText", cinema, false);
         Add<CinemaEffect>(cinema, c => c.infoText = level.cinema);

@@ -35,6 +35,7 @@ public class BlockArrow : BaseBlockButtonAction
     public override void ButtonOff()
     {
         onDetect.SetActive(true);
+        StopCoroutine("Fire");
         StartCoroutine("Fire");
     }
 

@@ -38,6 +38,7 @@ public class BlockSpear : BaseBlockButtonAction
     public override void ButtonOff()
     {
         onDetect.SetActive(true); 
+        StopCoroutine("TimeSpear");
         StartCoroutine("TimeSpear");
     }
 

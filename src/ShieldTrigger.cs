@@ -7,9 +7,10 @@ public class ShieldTrigger : MonoBehaviour {
 	
 	void FixedUpdate()
 	{
-		if (firstShield.activeSelf)
+		if (trigger && firstShield.activeSelf)
 		{
 			trigger.StartTrigger();
+			enabled = false;
 		}
 	}
 }

@@ -16,6 +16,24 @@ public class LevelTests : GameTest
         EventManager.GetNormalGem(score, new Vector3(3, 4, 0), new Color(1, 0, 0));
     }
 
+    /// <summary>How many times a trap switches its shots on in the given time.</summary>
+    static int Shots(float seconds, params GameObject[] shots)
+    {
+        int count = 0;
+        foreach (GameObject shot in shots)
+            shot.SetActive(false);
+        for (int i = 0; i < System.Math.Round(seconds / Engine.step); i++)
+        {
+            Engine.Run(Engine.step);
+            foreach (GameObject shot in shots.Where(s => s.activeSelf))
+            {
+                count++;
+                shot.SetActive(false);
+            }
+        }
+        return count;
+    }
+
     [Fact]
     public void PlayerStartsAndComesBackAtTheLastCheckpoint()
     {
@@ -83,6 +101,10 @@ public class LevelTests : GameTest
         Engine.Run(0.2f);
         Assert.True(level.detect.activeSelf);
         Assert.Equal("Off", level.button.GetComponent<Animator>().lastTrigger);
+
+        Hit(level);
+        Engine.Run(1.1f);
+        Assert.Equal(2, Shots(4f, level.spearCollider.gameObject));
     }
 
     static BlockButton Button(BaseBlockButtonAction target, bool isPress, bool invers)
@@ -133,6 +155,12 @@ public class LevelTests : GameTest
         Engine.Run(2f);
         Assert.False(arrow.onDetect.activeSelf);
         Assert.False(arrows[0].activeSelf);
+
+        Leave(again, level);
+        Engine.Run(1.1f);
+        Hit(level);
+        Engine.Run(1.1f);
+        Assert.Equal(4, Shots(4f, arrows));
     }
 
     [Fact]
@@ -163,6 +191,7 @@ public class LevelTests : GameTest
         Assert.Equal(11, level.stats.fireflyShield[2].GetComponent<TrailRenderer>().sortingOrder);
         Assert.Equal(LangDictionary.instance.GetText("TeachShield"), level.cinema.text);
         Assert.False(level.shieldTrigger);
+        Assert.Equal("Shield;", PlayerPrefs.GetString("NamesTeach"));
         for (int i = 0; i < 3; i++)
         {
             level.spearCollider.gameObject.SetActive(true);
