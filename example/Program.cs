@@ -97,7 +97,7 @@ static class Program
         Enter(level.exit, level);
         Engine.Run(4f);
         Say("finish", Shown(level.winDialog, p.gameObject) + ": score " + level.win[0].text + ", time " + level.win[1].text
-            + ", stars " + level.winDialog.GetComponentsInChildren<Animator>().Count(a => a.lastTrigger == "Start"));
+            + ", stars " + level.StarsPlayed());
     }
 
     static void PlayMiniGame(MiniGame game)
@@ -111,7 +111,7 @@ static class Program
         while (!game.endDialog.activeSelf)
         {
             Engine.Run(0.3f);
-            foreach (NormalChestMini chest in game.chests.Where(c => c.GetComponent<Animator>().lastTrigger == "Open"))
+            foreach (NormalChestMini chest in game.chests.Where(IsOpen))
             {
                 chest.Activate();
                 taps++;

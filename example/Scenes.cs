@@ -214,6 +214,12 @@ public static class Scenes
         public Text score, timer, lives, cinema;
         public Text[] win;
         public GameObject winDialog, loseDialog;
+
+        /// <summary>How many of the win dialog's stars have played.</summary>
+        public int StarsPlayed()
+        {
+            return winDialog.GetComponentsInChildren<Animator>().Count(a => a.lastTrigger == "Start");
+        }
     }
 
     public static GameObject Point(string name, GameObject parent, float x, float y)
@@ -332,10 +338,12 @@ public static class Scenes
     public static void Touch(GameObject pad, float x, float y, bool down)
     {
         PointerEventData data = new PointerEventData { position = new Vector2(x, y) };
-        foreach (IPointerDownHandler h in pad.GetComponentsInChildren<IPointerDownHandler>().Where(_ => down))
-            h.OnPointerDown(data);
-        foreach (IDragHandler h in pad.GetComponentsInChildren<IDragHandler>().Where(_ => !down))
-            h.OnDrag(data);
+        if (down)
+            foreach (IPointerDownHandler h in pad.GetComponentsInChildren<IPointerDownHandler>())
+                h.OnPointerDown(data);
+        else
+            foreach (IDragHandler h in pad.GetComponentsInChildren<IDragHandler>())
+                h.OnDrag(data);
     }
 
     /// <summary>The physics' part: the player enters or leaves a trigger, or runs into the spear.</summary>
@@ -367,6 +375,12 @@ public static class Scenes
         public NormalChestMini[] chests;
         public Text timer, score, lives;
         public GameObject endDialog;
+    }
+
+    /// <summary>A chest the round has opened plays its "Open" trigger.</summary>
+    public static bool IsOpen(NormalChestMini chest)
+    {
+        return chest.GetComponent<Animator>().lastTrigger == "Open";
     }
 
     public static MiniGame BuildMiniGame()

@@ -308,11 +308,6 @@ public class LevelTests : GameTest
         return level;
     }
 
-    static int StarsPlayed(Level level)
-    {
-        return level.winDialog.GetComponentsInChildren<Animator>().Count(a => a.lastTrigger == "Start");
-    }
-
     [Fact]
     public void WinningCountsUpAndSavesProgress()
     {
@@ -322,7 +317,7 @@ public class LevelTests : GameTest
         Assert.Equal("00:06", level.timer.text);
         Assert.Equal(new[] { "+400", "00:06" }, level.win.Take(2).Select(t => t.text));
         Assert.True(level.winDialog.GetComponentsInChildren<Button>()[0].interactable);
-        Assert.Equal(3, StarsPlayed(level));
+        Assert.Equal(3, level.StarsPlayed());
         Assert.Equal(208, PlayerPrefs.GetInt("SaveScore"));
         Assert.Equal("0;1000;1;3;6;0", PlayerPrefs.GetString("Level0"));
         Assert.Equal("0;1000;1;0;0;1", PlayerPrefs.GetString("Level1"));
@@ -332,11 +327,11 @@ public class LevelTests : GameTest
     [Fact]
     public void StarsFollowTheBandAndTheBestIsKept()
     {
-        Assert.Equal(2, StarsPlayed(Win(300, 9.9f)));
+        Assert.Equal(2, Win(300, 9.9f).StarsPlayed());
         Assert.Equal("0;1000;1;2;8;0", PlayerPrefs.GetString("Level0"));
-        Assert.Equal(1, StarsPlayed(Win(230, 3.9f)));
+        Assert.Equal(1, Win(230, 3.9f).StarsPlayed());
         Assert.Equal("0;1000;1;2;2;0", PlayerPrefs.GetString("Level0"));
-        Assert.Equal(3, StarsPlayed(Win(370, 5.9f)));
+        Assert.Equal(3, Win(370, 5.9f).StarsPlayed());
         Assert.Equal("0;1000;1;3;2;0", PlayerPrefs.GetString("Level0"));
     }
 

@@ -5,11 +5,6 @@ using static Scenes;
 
 public class MiniGameTests : GameTest
 {
-    static bool IsOpen(NormalChestMini chest)
-    {
-        return chest.GetComponent<Animator>().lastTrigger == "Open";
-    }
-
     static MiniGame StartRound()
     {
         MiniGame game = OpenMiniGame();
