@@ -18,7 +18,7 @@ public class InfoAboutTreasures : MonoBehaviour {
 		{
 			_keys += value;
 			EventManager.ChangeGoldKeys(_keys);
-			ExDataManager.SaveInt("KeysCount", (int)_keys);
+			ExDataManager.SaveInt("KeysCount", _keys);
 		}
 	}
 
@@ -48,7 +48,7 @@ public class InfoAboutTreasures : MonoBehaviour {
 
 	public int NeedTreasure(int id, int price)
 	{
-		return price - (int)Score[id];
+		return price - Score[id];
 	}
 
 	public void SetTreasure(InfoScoreInLevel info)
@@ -61,7 +61,7 @@ public class InfoAboutTreasures : MonoBehaviour {
 		for (int a = 0; a < values.Length; a++)
 		{
 			Score[a] += values[a];
-			ExDataManager.SaveInt("GemScore" + a.ToString(), (int)Score[a]);
+			ExDataManager.SaveInt("GemScore" + a.ToString(), Score[a]);
 		}
 
 		EventManager.OnChangeScore();
@@ -72,7 +72,7 @@ public class InfoAboutTreasures : MonoBehaviour {
 		for (int a = 0; a < values.Length; a++)
 		{
 			Score[a] += values[a];
-			ExDataManager.SaveInt("GemScore" + a.ToString(), (int)Score[a]);
+			ExDataManager.SaveInt("GemScore" + a.ToString(), Score[a]);
 		}
 
 		EventManager.OnChangeScore();
@@ -81,7 +81,7 @@ public class InfoAboutTreasures : MonoBehaviour {
 	public void SetTreasure(int id, int value)
 	{
 		Score[id] += value;
-		ExDataManager.SaveInt("GemScore" + id.ToString(), (int)Score[id]);
+		ExDataManager.SaveInt("GemScore" + id.ToString(), Score[id]);
 
 		EventManager.OnChangeScore();
 	}
@@ -92,7 +92,7 @@ public class InfoAboutTreasures : MonoBehaviour {
 		{
 			for (int a = 0; a < Score.Length; a++)
 			{
-				ExDataManager.SaveInt("GemScore" + a.ToString(), (int)Score[a]);
+				ExDataManager.SaveInt("GemScore" + a.ToString(), Score[a]);
 			}
 		}
 		catch
@@ -104,8 +104,8 @@ public class InfoAboutTreasures : MonoBehaviour {
 	{
 		for (int a = 0; a < Score.Length; a++)
 		{
-			Score[a] = (EncryptInt)ExDataManager.LoadInt("GemScore" + a.ToString());
+			Score[a] = ExDataManager.LoadInt("GemScore" + a.ToString());
 		}
-		_keys = (EncryptInt)ExDataManager.LoadInt("KeysCount");
+		_keys = ExDataManager.LoadInt("KeysCount");
 	}
 }

@@ -8,12 +8,12 @@ public class InfoScoreInLevel
 	public InfoScoreInLevel()
 	{
 		time = 0;
-		goodGems = (EncryptInt)0;
-		bestGems = (EncryptInt)0;
+		goodGems = 0;
+		bestGems = 0;
 		score = new EncryptInt[4];
 		for (int a = 0; a < score.Length; a++)
 		{
-			score[a] = (EncryptInt)0;
+			score[a] = 0;
 		}
 	}
 

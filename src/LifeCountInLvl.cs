@@ -19,7 +19,7 @@ public class LifeCountInLvl : MonoBehaviour {
 
 	void Start()
 	{
-		_lifeCountInLvl = (int)PlayerLifeCount.instance.lifeCount;
+		_lifeCountInLvl = PlayerLifeCount.instance.lifeCount;
 		_infoText.text = _lifeCountInLvl.ToString();
 	}
 

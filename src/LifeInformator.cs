@@ -14,7 +14,7 @@ public class LifeInformator : MonoBehaviour {
 	{
 		try
 		{
-			_infoAnim.SetInteger(lifeCount, (int)PlayerLifeCount.instance.lifeCount);
+			_infoAnim.SetInteger(lifeCount, PlayerLifeCount.instance.lifeCount);
 		}
 		catch
 		{			

@@ -3,7 +3,7 @@ using UnityEngine;
 public class PlayerLifeCount : MonoBehaviour {
 
 	public static PlayerLifeCount instance;
-	readonly EncryptInt startCount = (EncryptInt)6;
+	readonly EncryptInt startCount = 6;
 
 	public EncryptInt lifeCount { get; private set; }
 
@@ -38,11 +38,11 @@ public class PlayerLifeCount : MonoBehaviour {
 
 	void Load()
 	{
-		lifeCount = (EncryptInt)ExDataManager.LoadInt("LifeCount", (int)startCount);
+		lifeCount = ExDataManager.LoadInt("LifeCount", startCount);
 	}
 
 	void Save()
 	{
-		ExDataManager.SaveInt("LifeCount", (int)lifeCount);
+		ExDataManager.SaveInt("LifeCount", lifeCount);
 	}
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 public class RatingScore : MonoBehaviour
 {
 	public static RatingScore instance;
-	EncryptInt _score = (EncryptInt)0;
+	EncryptInt _score = 0;
 	public static string ratingScore = "SaveScore";
 	public EncryptInt Score
 	{
@@ -43,11 +43,11 @@ public class RatingScore : MonoBehaviour
 
 	void Save()
 	{
-		ExDataManager.SaveInt(ratingScore, (int)_score);
+		ExDataManager.SaveInt(ratingScore, _score);
 	}
 
 	void Load()
 	{
-		_score = (EncryptInt)ExDataManager.LoadInt(ratingScore, 0);
+		_score = ExDataManager.LoadInt(ratingScore, 0);
 	}
 }

@@ -100,7 +100,7 @@ public class ScoreInLevel : MonoBehaviour
 	public void LoadScore(InfoScoreInLevel info)
 	{
 		infoScore.Copy(info);
-		_score = (int)info.score[0];
+		_score = info.score[0];
 		_lerpScore = _score;
 		_scoreToShield = 0;
 

@@ -5,7 +5,7 @@ public class TeachBuyLife : MonoBehaviour {
 	void Start () {
 		if (ExDataManager.LoadString("TeachBuyLife", "no") == "no")
 		{
-			if ((int)PlayerLifeCount.instance.lifeCount < 3)
+			if (PlayerLifeCount.instance.lifeCount < 3)
 			{
 				ExDataManager.SaveString("TeachBuyLife", "yes");
 			}
