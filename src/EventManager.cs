@@ -210,7 +210,4 @@ public class EventManager
 			GetItemEffectEvent.Invoke(args);
 		}
 	}
-
-	public EventManager()
-	{ }
 }

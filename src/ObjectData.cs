@@ -62,14 +62,13 @@ public class ObjectData : MonoBehaviour
 		int id = Random.Range(0, normalGems.Length - 1);
 		id = (Random.Range(0, 100) == 1) ? normalGems.Length - 1 : id;
 		//информация о полученном сокровище
-		int score = (id == normalGems.Length - 1) ? 20 : (id + 1) * 1;
+		int score = (id == normalGems.Length - 1) ? 20 : id + 1;
 		return new NormalGemInfo(normalGems[id], colorNormalGems[id], score);
 	}
 
 	public GoodGemInfo GetGoodGem()
 	{
 		int id = Random.Range(0, goodGems.Length);
-		GoodGemInfo info = new GoodGemInfo(goodGems[id],id);
-		return info;
+		return new GoodGemInfo(goodGems[id],id);
 	}
 }

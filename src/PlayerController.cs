@@ -6,7 +6,7 @@ using UnityEngine.EventSystems;
 /// last anchor point.
 /// </summary>
 public class PlayerController : MonoBehaviour,
-    IPointerDownHandler, IEventSystemHandler, IPointerUpHandler, IDragHandler
+    IPointerDownHandler, IPointerUpHandler, IDragHandler
 {
     public static PlayerController instance;
 
@@ -17,8 +17,6 @@ public class PlayerController : MonoBehaviour,
     private float speedPlayer;
 
     private Vector2 PlayerMove;
-
-    private Vector2 _patPlayerMove;
 
     private float kef;
 

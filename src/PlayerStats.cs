@@ -123,7 +123,7 @@ public class PlayerStats : MonoBehaviour {
 
     bool isShield()
     {
-        return (_lvlShield == 0) ? false : true;
+        return _lvlShield != 0;
     }
 
     void TeleportOutSecretRoom()

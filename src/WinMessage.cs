@@ -57,13 +57,9 @@ public class WinMessage : MonoBehaviour
 
     int GetRating()
     {
-        int res = 0;
-
         // Rating falls with time taken and grows with level index; for example 2500 / 50 s *
         // ((3+1)/2) = 100 when _currentLevel is 3.
-        res = (int)(bonusRating/_scores.time*((_currentLevel+1)/2.0f));
-
-        return res;
+        return (int)(bonusRating/_scores.time*((_currentLevel+1)/2.0f));
     }
 
     void StarCountCalculate()
