@@ -45,7 +45,7 @@ public class ButtonLevelIn : MonoBehaviour, IBuyLevel {
     {
         if (PlayerLifeCount.instance.lifeCount <= 0)
         {
-            EventManager.NoLifeDialod();
+            EventManager.NoLifeDialog();
         }
         else
         {

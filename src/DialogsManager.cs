@@ -22,7 +22,7 @@ public class DialogsManager : MonoBehaviour {
         EventManager.ShowBuyLevelDialogEvent += ShowBuyLevelDialog;
         EventManager.NoTreasuresDialogEvent += ShowNoTreasureDialog;
         EventManager.NotLevelPassDialogEvent += ShowNotLevelPassDialog;
-        EventManager.NoLifeDialodEvent += ShowNoLifeDialog;
+        EventManager.NoLifeDialogEvent += ShowNoLifeDialog;
     }
 
     private void OnDisable()
@@ -31,7 +31,7 @@ public class DialogsManager : MonoBehaviour {
         EventManager.ShowBuyLevelDialogEvent -= ShowBuyLevelDialog;
         EventManager.NoTreasuresDialogEvent -= ShowNoTreasureDialog;
         EventManager.NotLevelPassDialogEvent -= ShowNotLevelPassDialog;
-        EventManager.NoLifeDialodEvent -= ShowNoLifeDialog;
+        EventManager.NoLifeDialogEvent -= ShowNoLifeDialog;
     }
 
     private void ShowBuyLevelDialog(object arg)

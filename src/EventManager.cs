@@ -27,7 +27,7 @@ public class EventManager
 	public static event MethodContainerNP NoTreasureEvent;
 	public static event MethodContainerMP SetAchivProgressEvent;
 	public static event MethodContainerMP SetAchivProgressGroupEvent;
-	public static event MethodContainerNP NoLifeDialodEvent;
+	public static event MethodContainerNP NoLifeDialogEvent;
 	public static event MethodContainerNP ChangeLanguageEvent;
 
 	public static void ChangeLanguage()
@@ -46,11 +46,11 @@ public class EventManager
 		}
 	}
 
-	public static void NoLifeDialod()
+	public static void NoLifeDialog()
 	{
-		if (NoLifeDialodEvent != null)
+		if (NoLifeDialogEvent != null)
 		{
-			NoLifeDialodEvent.Invoke();
+			NoLifeDialogEvent.Invoke();
 		}
 	}
 

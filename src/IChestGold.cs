@@ -3,5 +3,5 @@
 /// </summary>
 internal interface IChestGold
 {
-    void GetTresure();
+    void GetTreasure();
 }

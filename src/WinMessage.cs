@@ -87,14 +87,14 @@ public class WinMessage : MonoBehaviour
 
     void FixedUpdate()
     {
-        GoodViewBadCod();
+        CountUpResults();
     }
 
     /// <summary>
     /// Each branch runs only after the previous counter has landed exactly on its target, so score,
     /// time, good gems and best gems animate strictly in that order.
     /// </summary>
-    void GoodViewBadCod()
+    void CountUpResults()
     {
         if (_score < _scores.score[0])
         {
