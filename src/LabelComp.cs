@@ -6,11 +6,11 @@ public class LabelComp : MonoBehaviour {
 	//устанавливает звезды для уровня
 	public void SetStars(int count)
 	{
-		Image[] ins = GetComponentsInChildren<Image>();
+		Image[] images = GetComponentsInChildren<Image>();
 
 		for (int a = 0; a < count; a++)
 		{
-			ins[a].sprite = ObjectData.instance.UIIcons[0];
+			images[a].sprite = ObjectData.instance.UIIcons[0];
 		}
 	}
 

@@ -18,7 +18,7 @@ public class PlayerController : MonoBehaviour,
 
     private Vector2 PlayerMove;
 
-    private float kef;
+    private float speedFactor;
 
     const float sensivity = 7;
 
@@ -34,7 +34,7 @@ public class PlayerController : MonoBehaviour,
     void Start()
     {
         _playerRigidbody = PlayerStats.instance.GetComponent<Rigidbody2D>();
-        kef = 1;
+        speedFactor = 1;
         speedPlayer = 2.5f;
     }
 
@@ -75,11 +75,11 @@ public class PlayerController : MonoBehaviour,
         if ((bool)arg)
         {
             // Running speeds movement up by a factor of 1.39.
-            kef = 1.39f;
+            speedFactor = 1.39f;
         }
         else
         {
-            kef = 1;
+            speedFactor = 1;
         }
     }
 
@@ -92,14 +92,14 @@ public class PlayerController : MonoBehaviour,
         if (deltaTouch.magnitude > sensivity)
         {
             PlayerMove = deltaTouch.normalized * speedPlayer;
-            _playerRigidbody.velocity = PlayerMove * kef;
+            _playerRigidbody.velocity = PlayerMove * speedFactor;
             _startTouchPos = touchPosition;
         }
         else
         {
             // Speed is set again here so that a change of run state takes effect without a new
             // drag.
-            _playerRigidbody.velocity = _playerRigidbody.velocity.normalized * speedPlayer*kef;
+            _playerRigidbody.velocity = _playerRigidbody.velocity.normalized * speedPlayer*speedFactor;
         }
     }
 }

@@ -30,10 +30,10 @@ public class PortalInSecretRoom : MonoBehaviour {
 		}
 
 		playerStats.ThisTransform.position = exitOutPortal[0].position;
-		Vector3 temp = exitOutPortal[0].position;
+		Vector3 camTarget = exitOutPortal[0].position;
 		// Keeps the camera at z -10, in front of the 2D scene.
-		temp.z = -10f;
-		playerStats.cam.transform.position = temp;
+		camTarget.z = -10f;
+		playerStats.cam.transform.position = camTarget;
 		gameObject.SetActive(false);
 	}
 	public void Activate()
