@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 public class BestTreasure : InfoInMenu {
 
@@ -6,7 +7,7 @@ public class BestTreasure : InfoInMenu {
 
 	public override void Open()
 	{
-		GetComponent<UnityEngine.UI.Image>().color = new Color(1f, 1f, 1f, 1f);
+		GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
 		closeInfo.SetActive(false);
 	}
 }
